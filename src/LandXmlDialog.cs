@@ -16,7 +16,7 @@ namespace LandXmlController {
 
 
         public delegate string getTranslationDelegate(string s);
-        public getTranslationDelegate getTranslationCb;
+        public global::LandXmlController.getTranslationDelegate getTranslationCb;
 
         LandXmlController _controller;
         private List<MgdPluginGroup> m_mgdXmlGroups = new List<MgdPluginGroup>();
@@ -1184,6 +1184,44 @@ namespace LandXmlController {
         private void btnCancel_Click(object sender, EventArgs e)
         {
 
+        }
+
+        private void btnSelectFile_Click(object sender, EventArgs e)
+        {
+            if (DialogResult.OK != openFileDialog1.ShowDialog()) return;
+            string dwgPath = LandXmlController.GetCurrentDwgName();
+            // As Load does for the pasted file: relative to a rooted drawing path, and the
+            // default group name from the file name.
+            if (Path.IsPathRooted(dwgPath))
+                txtFileName.Text = PathUtil.RelativePathTo(dwgPath, openFileDialog1.FileName);
+            else
+                txtFileName.Text = openFileDialog1.FileName;
+            textBoxGroupName.Text = GroupName = "LandXml_" + Path.GetFileNameWithoutExtension(txtFileName.Text);
+            loadXmlFile(openFileDialog1.FileName);
+        }
+
+        private void buttonReload_Click(object sender, EventArgs e)
+        {
+            string xmlFile = txtFileName.Text;
+            string dwgPath = LandXmlController.GetCurrentDwgName();
+            // A relative name is relative to the drawing's folder.
+            if (!Path.IsPathRooted(xmlFile) && Path.IsPathRooted(dwgPath))
+                xmlFile = Path.Combine(Path.GetDirectoryName(dwgPath), xmlFile);
+            loadXmlFile(Path.GetFullPath(xmlFile));
+        }
+
+        /// <summary>
+        /// The reader reports its groups through set_GroupLandXmlModel, whose UpdateGUI restores
+        /// the cursor and both buttons.
+        /// </summary>
+        private void loadXmlFile(string xmlFile)
+        {
+            _oldCursor = Cursor.Current;
+            Cursor.Current = Cursors.WaitCursor;
+            btnSelectFile.Enabled = false;
+            btnReload.Enabled = false;
+            if (_controller._LandXmlClass == null) _controller._LandXmlClass = new CSUnmanagedLandXmlClass();
+            _controller._LandXmlClass.LoadXmlModel(xmlFile);
         }
 
         

@@ -62,7 +62,7 @@ namespace LandXmlController {
 			// Drops one leading parent step so the last segment of fromDirectory, such as a file
 			// name, is not climbed. Example: C:\a\b\x.dwg to C:\a\c\y.xml joins to ..\..\c\y.xml
 			// and returns ..\c\y.xml.
-			if (relPath.IndexOf("..\\") == 0)
+			if (relPath.IndexOf(".." + Path.DirectorySeparatorChar) == 0)
 				relPath = relPath.Substring(3);
 			return relPath;
 		}

@@ -204,7 +204,7 @@ namespace LandXmlController {
 					string relativePath = PathUtil.RelativePathTo(dwgPath, this.openFileDialog1.FileName);
 					this.xmlFileName.Text = relativePath;
 
-					int nPos = dwgPath.LastIndexOf("\\");
+					int nPos = dwgPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 					if (nPos > 0) {
 						// Keeps the trailing backslash so the folder can be prefixed directly to a
 						// relative name.
