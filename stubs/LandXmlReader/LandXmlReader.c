@@ -159,25 +159,29 @@ const utf16 *GetSchemaFileName(Reader *r, const utf16 *file) {
 	return r->schema;
 }
 
-static void report_problem(void *problems, xmlErrorPtr error) {
+typedef struct { const char *file; int problems; } Validation;
+
+static void report_problem(void *validation, xmlErrorPtr error) {
+	Validation *v = validation;
 	char msg[2048];
-	++*(int *)problems;
-	snprintf(msg, sizeof msg, "%s, line %d: %s", error->file ? error->file : "", error->line, error->message);
+	v->problems++;
+	snprintf(msg, sizeof msg, "%s, line %d: %s", error->file ? error->file : v->file, error->line, error->message);
 	msg[strcspn(msg, "\n")] = 0;
 	send(VALIDATE_REPORT, 0, msg);
 }
 
 int ValidateXmlSchema(Reader *r, const utf16 *xml, const utf16 *schema) {
 	char *xmlPath = to_utf8(xml), *xsdPath = to_utf8(schema), msg[4096];
-	int problems = 0, valid = 0;
+	Validation v = { xmlPath, 0 };
+	int valid = 0;
 	send(VALIDATE_BEGIN, 2, "Reading schema");
 	xmlSchemaParserCtxtPtr parser = xmlSchemaNewParserCtxt(xsdPath);
-	xmlSchemaSetParserStructuredErrors(parser, report_problem, &problems);
+	xmlSchemaSetParserStructuredErrors(parser, report_problem, &v);
 	xmlSchemaPtr xsd = xmlSchemaParse(parser);
 	if (xsd) {
 		send(VALIDATE_RUN, 1, "Validating");
 		xmlSchemaValidCtxtPtr validator = xmlSchemaNewValidCtxt(xsd);
-		xmlSchemaSetValidStructuredErrors(validator, report_problem, &problems);
+		xmlSchemaSetValidStructuredErrors(validator, report_problem, &v);
 		valid = xmlSchemaValidateFile(validator, xmlPath, 0) == 0;
 		if (valid) send(VALIDATE_RUN, 1, "Validated");
 		xmlSchemaFreeValidCtxt(validator);
@@ -188,7 +192,7 @@ int ValidateXmlSchema(Reader *r, const utf16 *xml, const utf16 *schema) {
 	if (valid)
 		snprintf(msg, sizeof msg, "%s is valid against %s", xmlPath, xsdPath);
 	else
-		snprintf(msg, sizeof msg, "%s is not valid against %s: %d problem(s)", xmlPath, xsdPath, problems);
+		snprintf(msg, sizeof msg, "%s is not valid against %s: %d problem(s)", xmlPath, xsdPath, v.problems);
 	send(VALIDATE_REPORT, 0, msg);
 	free(xmlPath);
 	free(xsdPath);
