@@ -1174,7 +1174,7 @@ namespace LandXmlController {
 
         private void validateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string filepath = txtFileName.Text;
+            string filepath = xmlFilePath();
             ValidateForm frm = new ValidateForm(_controller, filepath);
             // The controller keeps a reference to the validator window after it is shown.
             _controller.dlg_validate = frm;
@@ -1202,12 +1202,20 @@ namespace LandXmlController {
 
         private void buttonReload_Click(object sender, EventArgs e)
         {
+            loadXmlFile(xmlFilePath());
+        }
+
+        /// <summary>
+        /// The full path of the file named in the box; a relative name is relative to the
+        /// drawing's folder.
+        /// </summary>
+        private string xmlFilePath()
+        {
             string xmlFile = txtFileName.Text;
             string dwgPath = LandXmlController.GetCurrentDwgName();
-            // A relative name is relative to the drawing's folder.
             if (!Path.IsPathRooted(xmlFile) && Path.IsPathRooted(dwgPath))
                 xmlFile = Path.Combine(Path.GetDirectoryName(dwgPath), xmlFile);
-            loadXmlFile(Path.GetFullPath(xmlFile));
+            return xmlFile.Length > 0 ? Path.GetFullPath(xmlFile) : xmlFile;
         }
 
         /// <summary>

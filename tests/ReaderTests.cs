@@ -8,6 +8,11 @@ using Xunit;
 namespace LandXmlController.Tests {
 	/// <summary>Jobs through the reader's stand-in, joined to the controller as the example does.</summary>
 	public class ReaderTests {
+		// Relative file names are taken from the drawing's folder.
+		public ReaderTests() {
+			LandXmlController.SetCurrentDwgName(Data("site.dwg"));
+		}
+
 		static string Data(string name) {
 			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
 		}
@@ -23,37 +28,31 @@ namespace LandXmlController.Tests {
 		public void ReloadFillsTheGridWithTheFilesGroupsAndReportsAFileThatIsNotLandXml() {
 			LandXmlController controller = Connected();
 			controller.dlg.SupportsErrorHandling = true;
-			LandXmlController.SetCurrentDwgName(Data("site.dwg"));
-			try {
-				Ui.Show(controller, delegate(LandXmlDialog dlg) {
-					DataGridView grid = Ui.Find<DataGridView>(dlg, "dataGridGroups");
-					Button reload = Ui.Find<Button>(dlg, "btnReload");
-					// A relative name is read from the drawing's folder.
-					Ui.Find<TextBox>(dlg, "txtFileName").Text = "site.xml";
-					reload.PerformClick();
-					DataTable rows = (DataTable)grid.DataSource;
-					Assert.Equal("Ground|Ground_Breakline|Design|Road A|Survey|Storm|Curb",
-						string.Join("|", Array.ConvertAll(rows.Select(), r => (string)r["Group"])));
-					Assert.Equal(new object[] { 1, 2, 1, 4, 5, 3, 6 }, Array.ConvertAll(rows.Select(), r => r["Type"]));
-					Assert.Equal(Color.Green, Ui.Find<Button>(dlg, "btnErrors").BackColor);
+			Ui.Show(controller, delegate(LandXmlDialog dlg) {
+				DataGridView grid = Ui.Find<DataGridView>(dlg, "dataGridGroups");
+				Button reload = Ui.Find<Button>(dlg, "btnReload");
+				// A relative name is read from the drawing's folder.
+				Ui.Find<TextBox>(dlg, "txtFileName").Text = "site.xml";
+				reload.PerformClick();
+				DataTable rows = (DataTable)grid.DataSource;
+				Assert.Equal("Ground|Ground_Breakline|Design|Road A|Survey|Storm|Curb",
+					string.Join("|", Array.ConvertAll(rows.Select(), r => (string)r["Group"])));
+				Assert.Equal(new object[] { 1, 2, 1, 4, 5, 3, 6 }, Array.ConvertAll(rows.Select(), r => r["Type"]));
+				Assert.Equal(Color.Green, Ui.Find<Button>(dlg, "btnErrors").BackColor);
 
-					Ui.Find<TextBox>(dlg, "txtFileName").Text = Data("other.xml");
-					reload.PerformClick();
-					Assert.Equal(0, rows.Rows.Count);
-					Assert.Equal(Color.Red, Ui.Find<Button>(dlg, "btnErrors").BackColor);
-					Assert.Contains("is not a LandXML file", dlg.LastErrorMessage);
-					Assert.True(reload.Enabled);
-					Assert.True(Ui.Find<Button>(dlg, "btnSelectFile").Enabled);
-				});
-			}
-			finally {
-				LandXmlController.SetCurrentDwgName(string.Empty);
-			}
+				Ui.Find<TextBox>(dlg, "txtFileName").Text = Data("other.xml");
+				reload.PerformClick();
+				Assert.Equal(0, rows.Rows.Count);
+				Assert.Equal(Color.Red, Ui.Find<Button>(dlg, "btnErrors").BackColor);
+				Assert.Contains("is not a LandXML file", dlg.LastErrorMessage);
+				Assert.True(reload.Enabled);
+				Assert.True(Ui.Find<Button>(dlg, "btnSelectFile").Enabled);
+			});
 		}
 
 		/// <summary>Tools > LandXML Data Validator on the dialog's file, then Validate.</summary>
 		static ValidateForm Validate(LandXmlDialog dlg, string file) {
-			Ui.Find<TextBox>(dlg, "txtFileName").Text = Data(file);
+			Ui.Find<TextBox>(dlg, "txtFileName").Text = file;
 			Ui.Field<ToolStripMenuItem>(dlg, "validateToolStripMenuItem").PerformClick();
 			ValidateForm validator = (ValidateForm)Application.OpenForms["ValidateForm"];
 			Ui.Find<Button>(validator, "btnValidate").PerformClick();
