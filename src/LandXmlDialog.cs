@@ -1140,12 +1140,12 @@ namespace LandXmlController {
             else
             {
                 // The first row can only move down and the last row only up. The first-row test
-                // comes first, so with a single row it enables Down.
+                // comes first, so a single row, which is both, can move neither way.
                 if (dataGridGroups.Rows[0].Selected) // first row is selected
                 {
                     // first row can be moved only down
                     btnMoveUp.Enabled = false;
-                    btnMoveDown.Enabled = true;
+                    btnMoveDown.Enabled = dataGridGroups.Rows.Count > 1;
                 }
                 else if (dataGridGroups.Rows[dataGridGroups.Rows.Count - 1].Selected)  // last row is selected
                 {

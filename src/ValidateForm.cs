@@ -280,6 +280,8 @@ namespace LandXmlController {
 		private void btnValidate_Click(object sender, System.EventArgs e) {
 			// Cleared first because report lines are appended as they arrive.
 			this.txtValiadteReport.Text = "";
+			// The box is editable, so the file it shows now is the one validated.
+			m_xmlFile = this.xmlFileName.Text;
 			if (m_xmlFile.Length > 0) {
 				Cursor oldCur = Cursor.Current;
 				Cursor.Current = Cursors.WaitCursor;

@@ -111,6 +111,13 @@ namespace LandXmlController.Tests {
 				Ui.Field<ToolStripMenuItem>(dlg, "cntxMenuSetSameCutMode").PerformClick();
 				Assert.Equal(new object[] { "Grass", "Grass", "Grass" }, Array.ConvertAll(rows.Select(), r => r["Material"]));
 				Assert.Equal(new object[] { 2, 2, 2 }, Array.ConvertAll(rows.Select(), r => r["CutMode"]));
+
+				// A single row can move neither way.
+				rows.Rows.RemoveAt(2);
+				rows.Rows.RemoveAt(1);
+				grid.ClearSelection();
+				grid.Rows[0].Selected = true;
+				Assert.False(Ui.Find<Button>(dlg, "btnMoveDown").Enabled);
 			});
 		}
 

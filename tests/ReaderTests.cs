@@ -75,6 +75,11 @@ namespace LandXmlController.Tests {
 				Assert.StartsWith(Data("invalid.xml") + ", line 5: Element '{http://www.landxml.org/schema/LandXML-1.2}Alignment'", report[1]);
 				Assert.EndsWith("is not valid against " + Data("site.xsd") + ": 2 problem(s)", report[2]);
 				Assert.True(validator.progressBar1.Value < validator.progressBar1.Maximum);
+
+				// A name typed into the box is the one validated.
+				Ui.Find<TextBox>(validator, "xmlFileName").Text = Data("site.xml");
+				Ui.Find<Button>(validator, "btnValidate").PerformClick();
+				Assert.EndsWith("site.xml is valid against " + Data("site.xsd") + Environment.NewLine, validator.txtValiadteReport.Text);
 			});
 		}
 
