@@ -15,8 +15,7 @@ namespace LandXmlController {
     #region --- Members -------------------------------------------------------
 
 
-        public delegate string getTranslationDelegate(string s);
-        public global::LandXmlController.getTranslationDelegate getTranslationCb;
+        public getTranslationDelegate getTranslationCb;
 
         LandXmlController _controller;
         private List<MgdPluginGroup> m_mgdXmlGroups = new List<MgdPluginGroup>();
