@@ -261,13 +261,13 @@ namespace LandXmlController {
 
 
 		public void set_BeginProcess(string ProcessInfor, int numtTotalObject) {
-			dlg.OnReaderEventMessage(1, (int)numtTotalObject, ProcessInfor);
+			dlg.OnReaderEventMessage(1, numtTotalObject, ProcessInfor);
 		}
 		public void set_RunProcess(string ProcessInfor, int numtObject) {
-			dlg.OnReaderEventMessage(2, (int)numtObject, ProcessInfor);
+			dlg.OnReaderEventMessage(2, numtObject, ProcessInfor);
 		}
 		public void set_EndProcess(string ProcessInfor, int numtObject) {
-			dlg.OnReaderEventMessage(3, (int)numtObject, ProcessInfor);
+			dlg.OnReaderEventMessage(3, numtObject, ProcessInfor);
 		}
 
 
@@ -280,13 +280,13 @@ namespace LandXmlController {
 			dlg_validate.OnValidateEventMessage(4, 0, string.Empty, ProcessInfor);
 		}
 		public void set_Validate_BeginProcess(string ProcessInfor, int numtTotalObject) {
-			dlg_validate.OnValidateEventMessage(1, (int)numtTotalObject, ProcessInfor, string.Empty);
+			dlg_validate.OnValidateEventMessage(1, numtTotalObject, ProcessInfor, string.Empty);
 		}
 		public void set_Validate_RunProcess(string ProcessInfor, int numtObject) {
-			dlg_validate.OnValidateEventMessage(2, (int)numtObject, ProcessInfor, string.Empty);
+			dlg_validate.OnValidateEventMessage(2, numtObject, ProcessInfor, string.Empty);
 		}
 		public void set_Validate_EndProcess(string ProcessInfor, int numtObject) {
-			dlg_validate.OnValidateEventMessage(3, (int)numtObject, ProcessInfor, string.Empty);
+			dlg_validate.OnValidateEventMessage(3, numtObject, ProcessInfor, string.Empty);
 		}
 		public void set_Validate_Report(string ReportInfor) {
 			dlg_validate.OnValidateEventMessage(4, 0, string.Empty, ReportInfor);

@@ -168,11 +168,10 @@ namespace LandXmlController {
 
 		public ValidateForm(LandXmlController Controller, string xmlFile) {
 			controller = Controller;
-			string _xmlfile = xmlFile;
-			m_xmlFile = _xmlfile;
+			m_xmlFile = xmlFile;
 
 			InitializeComponent();
-			this.xmlFileName.Text = _xmlfile;
+			this.xmlFileName.Text = xmlFile;
 			this.openFileDialog1.FileName = "*.xml";
 			this.openFileDialog1.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*" ;
 			this.openFileDialog1.FilterIndex = 1 ;
@@ -189,8 +188,6 @@ namespace LandXmlController {
 
 			this.txtValiadteReport.Text = "";
 			this.txtValiadteReport.Invalidate();
-
-			this.progressBar1.Maximum = 0;
 
 			this.progressBar1.Maximum = 0;
 			this.progressBar1.Increment(0);
