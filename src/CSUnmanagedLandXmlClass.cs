@@ -7,20 +7,20 @@ namespace LandXmlController {
 		[DllImport("LandXmlReader.dll")]
 		static extern IntPtr GetVMXmlModelListClass();
 		[DllImport("LandXmlReader.dll")]
-		static extern void DisposeVMXmlModelListClass(IntPtr pTestClassObject);
+		static extern void DisposeVMXmlModelListClass(IntPtr pNativeObject);
 
 		[DllImport("LandXmlReader.dll")]
-		static extern int AddXmlModel(IntPtr pTestClassObject, [In, MarshalAs(UnmanagedType.LPWStr)] string /* const wchar_t* */ strValue);
+		static extern int AddXmlModel(IntPtr pNativeObject, [In, MarshalAs(UnmanagedType.LPWStr)] string /* const wchar_t* */ strValue);
 
 		[DllImport("LandXmlReader.dll")]
-		static extern IntPtr GetSchemaFileName(IntPtr pTestClassObject, [In, MarshalAs(UnmanagedType.LPWStr)] string /* const wchar_t* */ strValue);
+		static extern IntPtr GetSchemaFileName(IntPtr pNativeObject, [In, MarshalAs(UnmanagedType.LPWStr)] string /* const wchar_t* */ strValue);
 
 
 		/// <summary>
 		/// Unicode marshals both strings as UTF-16, like the LPWStr declarations above.
 		/// </summary>
 		[DllImport("LandXmlReader.dll", CharSet = CharSet.Unicode)]
-		static extern int ValidateXmlSchema(IntPtr pTestClassObject, string strXml, string strSchema);
+		static extern int ValidateXmlSchema(IntPtr pNativeObject, string strXml, string strSchema);
 
 
 

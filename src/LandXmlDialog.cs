@@ -494,7 +494,7 @@ namespace LandXmlController {
                 string groupTranslatedName = null;
                 string groupName = m_mgdXmlGroups[i].name;
 
-                groupTranslatedName = tanslateGroupName(groupName);
+                groupTranslatedName = translateGroupName(groupName);
 
                 DataRow groupRow = _groupNameDt.NewRow();
                 groupRow["GroupNameValue"] = groupName;
@@ -608,7 +608,7 @@ namespace LandXmlController {
         /// Only the "_Breakline" part is translated. For example, "Road_Breakline" becomes "Road_"
         /// plus the translated word "Breakline". Other names are returned unchanged.
         /// </summary>
-        private string tanslateGroupName(string name)
+        private string translateGroupName(string name)
         {
             string translatedName = name;
             if (name.EndsWith("_Breakline"))

@@ -14,7 +14,7 @@ namespace LandXmlController {
 		private System.Windows.Forms.OpenFileDialog openFileDialog1;
 		private System.Windows.Forms.Button btnValidate;
 		public System.Windows.Forms.ProgressBar progressBar1;
-		private System.Windows.Forms.Label labelProgess;
+		private System.Windows.Forms.Label labelProgress;
 		private LandXmlController _controller;
 		private string m_xmlFile;
 		/// <summary>
@@ -42,7 +42,7 @@ namespace LandXmlController {
 			this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
 			this.btnValidate = new System.Windows.Forms.Button();
 			this.progressBar1 = new System.Windows.Forms.ProgressBar();
-			this.labelProgess = new System.Windows.Forms.Label();
+			this.labelProgress = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
 			// btnOk
@@ -130,24 +130,24 @@ namespace LandXmlController {
 			this.progressBar1.Size = new System.Drawing.Size(514, 28);
 			this.progressBar1.TabIndex = 19;
 			// 
-			// labelProgess
+			// labelProgress
 			// 
-			this.labelProgess.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+			this.labelProgress.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
 						| System.Windows.Forms.AnchorStyles.Right)));
-			this.labelProgess.AutoSize = true;
-			this.labelProgess.Location = new System.Drawing.Point(9, 345);
-			this.labelProgess.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-			this.labelProgess.Name = "labelProgess";
-			this.labelProgess.Size = new System.Drawing.Size(49, 17);
-			this.labelProgess.TabIndex = 20;
-			this.labelProgess.Text = "Ready";
+			this.labelProgress.AutoSize = true;
+			this.labelProgress.Location = new System.Drawing.Point(9, 345);
+			this.labelProgress.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+			this.labelProgress.Name = "labelProgress";
+			this.labelProgress.Size = new System.Drawing.Size(49, 17);
+			this.labelProgress.TabIndex = 20;
+			this.labelProgress.Text = "Ready";
 			// 
 			// ValidateForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(763, 404);
-			this.Controls.Add(this.labelProgess);
+			this.Controls.Add(this.labelProgress);
 			this.Controls.Add(this.progressBar1);
 			this.Controls.Add(this.btnValidate);
 			this.Controls.Add(this.lblSchemaFile);
@@ -248,12 +248,12 @@ namespace LandXmlController {
 			{
 				this.progressBar1.Maximum = value;
 				this.progressBar1.Value = 0;
-				this.labelProgess.Text = message;
+				this.labelProgress.Text = message;
 			}
 			else if (mode == 2)// readloop process find  name only
 			{
 				this.progressBar1.Increment(value);
-				this.labelProgess.Text = message;
+				this.labelProgress.Text = message;
 			}
 			else if (mode == 3)// end file count point record only
 			{
